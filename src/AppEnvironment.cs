@@ -17,6 +17,14 @@ internal static class AppEnvironment
 {
     public static bool IsDirty;
 
+    /// <summary>
+    /// Set by DatabaseHelper.CheckDatabaseLocked: the chosen file opens only with the previous
+    /// format's connection string.
+    /// </summary>
+    public static bool UseLockedLayout;
+
+    private static string connectionString;
+
     private static List<Category> categories;
 
     /// <summary>
@@ -35,7 +43,17 @@ internal static class AppEnvironment
     /// Computed once when the type initializes: the folder of the executing assembly's code base
     /// with a looked-up resource string appended.
     /// </summary>
-    public static readonly string appDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + ResourceStrings.LookupString(1350535380);
+    public static readonly string appDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + ResourceStrings.LookupString(1350535380);
+
+    public static string GetConnectionString()
+    {
+        return AppEnvironment.connectionString;
+    }
+
+    public static void SetConnectionString(string value)
+    {
+        AppEnvironment.connectionString = value;
+    }
 
     public static List<Category> GetCategories()
     {

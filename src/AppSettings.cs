@@ -11,7 +11,7 @@ public sealed partial class AppSettings
     #region конструктор
     static AppSettings()
     {
-        path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Properties\\StartParams.xml";
+        path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "/Properties/StartParams.xml";
         if (!File.Exists(path))
             SetDefaultParamValues();
         XmlDocument xmlDoc = new XmlDocument();

@@ -185,7 +185,7 @@ public sealed class CategoryForm : System.Windows.Forms.Form
             {
                 if (!Category.Update(categoryId, textBoxName.Text.Trim(), textBoxDescription.Text.Trim(), rbtnIncome.Checked))
                 {
-                    MessageBox.Show(Language.ErrorDuringUpdate + " " + AppEnvironment.Path(),
+                    MessageBox.Show(Language.ErrorDuringUpdate + " " + AppEnvironment.GetLastError(),
                                     Language.Error, MessageBoxButtons.OK, MessageBoxIcon.Error,
                                     MessageBoxDefaultButton.Button1);
                 }
@@ -197,7 +197,7 @@ public sealed class CategoryForm : System.Windows.Forms.Form
             }
             else
             {
-                MessageBox.Show(Language.EnterCategoryName + " " + AppEnvironment.Path(), Language.Error,
+                MessageBox.Show(Language.EnterCategoryName + " " + AppEnvironment.GetLastError(), Language.Error,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error,
                                 MessageBoxDefaultButton.Button1);
             }
@@ -209,7 +209,7 @@ public sealed class CategoryForm : System.Windows.Forms.Form
                 if (!Category.Add(categoryId, accountId, textBoxName.Text.Trim(), textBoxDescription.Text.Trim(),
                                  rbtnIncome.Checked))
                 {
-                    MessageBox.Show(Language.ErrorDuringCreate + " " + AppEnvironment.Path(),
+                    MessageBox.Show(Language.ErrorDuringCreate + " " + AppEnvironment.GetLastError(),
                                     Language.Error, MessageBoxButtons.OK, MessageBoxIcon.Error,
                                     MessageBoxDefaultButton.Button1);
                 }
@@ -221,7 +221,7 @@ public sealed class CategoryForm : System.Windows.Forms.Form
             }
             else
             {
-                MessageBox.Show(Language.EnterCategoryName + " " + AppEnvironment.Path(), Language.Error,
+                MessageBox.Show(Language.EnterCategoryName + " " + AppEnvironment.GetLastError(), Language.Error,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error,
                                 MessageBoxDefaultButton.Button1);
             }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Renvodex.PDA.Objects;
@@ -27,5 +28,18 @@ public sealed partial class CurrencyListForm : Form
             components.Dispose();
         }
         base.Dispose(disposing);
+    }
+
+    /// <summary>
+    /// Saves the ticks: the currencies in use are the ones AccountForm offers.
+    /// </summary>
+    private void menuItem2_Click(object sender, EventArgs e)
+    {
+        foreach (ListViewItem item in listView1.Items)
+        {
+            Currency.SetUse(((Currency)item.Tag).ID, item.Checked);
+        }
+        this.DialogResult = DialogResult.OK;
+        this.Close();
     }
 }

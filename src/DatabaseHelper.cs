@@ -34,7 +34,7 @@ internal sealed class DatabaseHelper
                 SQLiteCommand cmd = new SQLiteCommand(Language.SQLiteMasterTable, SQLiteConn);
                 object dbtablesCount = cmd.ExecuteScalar();
 
-                string filename = AppEnvironment.LocalDBPath + SQLiteConn.DataSource + Language.DBExtention;
+                string filename = AppEnvironment.appDirectory + SQLiteConn.DataSource + Language.DBExtention;
 
                 if (dbtablesCount != null)
                 {
@@ -149,19 +149,19 @@ internal sealed class DatabaseHelper
                 }
                 else
                 {
-                    AppEnvironment.ShowError(Language.DBConnectionError);
+                    AppEnvironment.SetLastError(Language.DBConnectionError);
                     return false;
                 }
             }
             catch (SQLiteException ex)
             {
-                if (ex.ErrorCode == SQLiteErrorCode.NotFound)
+                if (ex.ResultCode == SQLiteErrorCode.NotFound)
                 {
-                    AppEnvironment.ShowError(Language.DBNotFound);
+                    AppEnvironment.SetLastError(Language.DBNotFound);
                 }
                 else
                 {
-                    AppEnvironment.ShowError(Language.DBConnectionError + Language.ErrorCode + ex.ErrorCode);
+                    AppEnvironment.SetLastError(Language.DBConnectionError + Language.ErrorCode + ex.ErrorCode);
                 }
                 return false;
             }
@@ -185,7 +185,7 @@ internal sealed class DatabaseHelper
             }
             catch (SQLiteException ex)
             {
-                AppEnvironment.ShowError(Language.DBCompressionError + Language.ErrorCode + ex.ErrorCode);
+                AppEnvironment.SetLastError(Language.DBCompressionError + Language.ErrorCode + ex.ErrorCode);
                 return false;
             }
             finally
@@ -203,13 +203,13 @@ internal sealed class DatabaseHelper
             {
                 SQLiteConn.Open();
                 SQLiteConn.ChangePassword(Language.SQLitePassword + newPassword);
-                AppEnvironment.SaveConnectionInQueryString(BuildConnectionString(AppEnvironment.LocalDBPath + SQLiteConn.DataSource + Language.DBExtention, newPassword));
+                AppEnvironment.SetConnectionString(BuildConnectionString(AppEnvironment.appDirectory + SQLiteConn.DataSource + Language.DBExtention, newPassword));
 
                 return true;
             }
             catch (SQLiteException ex)
             {
-                AppEnvironment.ShowError(Language.ErrorChangeDBPassword + Language.ErrorCode + ex.Message);
+                AppEnvironment.SetLastError(Language.ErrorChangeDBPassword + Language.ErrorCode + ex.Message);
                 return false;
             }
             finally
@@ -251,13 +251,13 @@ internal sealed class DatabaseHelper
             }
             else
             {
-                AppEnvironment.IsDBCompressed = true;
+                AppEnvironment.UseLockedLayout = true;
                 return false;
             }
         }
         else
         {
-            AppEnvironment.IsDBCompressed = false;
+            AppEnvironment.UseLockedLayout = false;
             return false;
         }
     }
@@ -283,13 +283,13 @@ internal sealed class DatabaseHelper
             }
             catch (SQLiteException ex)
             {
-                if (ex.ErrorCode == SQLiteErrorCode.NotFound)
+                if (ex.ResultCode == SQLiteErrorCode.NotFound)
                 {
-                    AppEnvironment.ShowError(Language.DBNotFound);
+                    AppEnvironment.SetLastError(Language.DBNotFound);
                 }
                 else
                 {
-                    AppEnvironment.ShowError(Language.DBConnectionError + Language.ErrorCode + ex.ErrorCode);
+                    AppEnvironment.SetLastError(Language.DBConnectionError + Language.ErrorCode + ex.ErrorCode);
                 }
                 return true;
             }
@@ -298,7 +298,7 @@ internal sealed class DatabaseHelper
 
     public static bool CreateEncryptedCopy(string filename, string newPassword)
     {
-        string dbFile = AppEnvironment.LocalDBPath + filename + Language.DBExtention;
+        string dbFile = AppEnvironment.appDirectory + filename + Language.DBExtention;
         FileStream fs = System.IO.File.OpenWrite(dbFile);
         fs.Write(Resources2.SQLiteDBHeader, 0, Resources2.SQLiteDBHeader.Length);
         fs.Close();
@@ -314,7 +314,7 @@ internal sealed class DatabaseHelper
             }
             catch (SQLiteException ex)
             {
-                AppEnvironment.ShowError(ex.Message);
+                AppEnvironment.SetLastError(ex.Message);
                 return true;
             }
             finally
@@ -336,7 +336,7 @@ internal sealed class DatabaseHelper
         }
         catch (IOException ex)
         {
-            AppEnvironment.ShowError(ex.Message);
+            AppEnvironment.SetLastError(ex.Message);
             return false;
         }
     }
@@ -353,7 +353,7 @@ internal sealed class DatabaseHelper
             {
                 SQLiteConn.Open();
 
-                tempDBPath = AppEnvironment.LocalDBPath + Language.NewDBName + SQLiteConn.DataSource + Language.DBExtention;
+                tempDBPath = AppEnvironment.appDirectory + Language.NewDBName + SQLiteConn.DataSource + Language.DBExtention;
 
                 System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand(Language.SQLiteMasterTable, SQLiteConn);
 
@@ -433,7 +433,7 @@ internal sealed class DatabaseHelper
                                 }
 
                                 // добавление проводок
-                                BindingList<Payment> payments = Payment.GetPayments();
+                                BindingList<Payment> payments = Payment.GetPayments(Category.GetCategories(true), int.MaxValue);
                                 if (payments != null)
                                 {
                                     foreach (Payment payment in payments)
@@ -452,7 +452,7 @@ internal sealed class DatabaseHelper
                             }
                             catch (Exception ex)
                             {
-                                AppEnvironment.ShowError(ex.Message);
+                                AppEnvironment.SetLastError(ex.Message);
                                 return false;
                             }
                             finally
@@ -471,7 +471,7 @@ internal sealed class DatabaseHelper
             }
             catch (Exception ex)
             {
-                AppEnvironment.ShowError(ex.Message);
+                AppEnvironment.SetLastError(ex.Message);
                 return false;
             }
             finally
@@ -483,7 +483,7 @@ internal sealed class DatabaseHelper
             {
                 // если БД создана успешно
                 // удаляем старый документ
-                string normalDBPath = AppEnvironment.LocalDBPath + SQLiteConn.DataSource + Language.DBExtention;
+                string normalDBPath = AppEnvironment.appDirectory + SQLiteConn.DataSource + Language.DBExtention;
                 if (File.Exists(normalDBPath))
                 {
                     File.Delete(normalDBPath);

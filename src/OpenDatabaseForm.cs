@@ -161,7 +161,7 @@ public sealed class OpenDatabaseForm : Form
     {
         comboBoxFiles.SelectedIndexChanged -= new EventHandler(this.comboBoxFiles_SelectedIndexChanged);
         comboBoxFiles.Items.Clear();
-        var files = Directory.GetFiles(AppEnvironment.InstallationFolder);
+        var files = Directory.GetFiles(AppEnvironment.appDirectory);
         FileInfo currentFile;
         foreach (String file in files)
         {
@@ -233,8 +233,8 @@ public sealed class OpenDatabaseForm : Form
             AppEnvironment.SetConnectionString(DatabaseHelper.BuildConnectionString(comboBoxFiles.SelectedItem.ToString(), _pass));
             if (checkBoxDontShow.Visible && checkBoxDontShow.Checked)
             {
-                AppSettings.SetLastDatabase(comboBoxFiles.SelectedItem.ToString());
-                AppSettings.SetShowOpenDatabase(false.ToString());
+                AppSettings.LastDatabase = comboBoxFiles.SelectedItem.ToString();
+                AppSettings.ShowOpenDatabase = false.ToString();
                 AppSettings.Save();
             }
             this.DialogResult = DialogResult.OK;

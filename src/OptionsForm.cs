@@ -43,7 +43,7 @@ public sealed class OptionsForm : System.Windows.Forms.Form
 
         cmbLanguage.Items.Add(Language.LangDefault);
                  
-        DirectoryInfo LanguagesDirectoryInfo = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + Language.LanguageDir);
+        DirectoryInfo LanguagesDirectoryInfo = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Language.LanguageDir);
         FileInfo[] fileInfoArray = LanguagesDirectoryInfo.GetFiles(Language.LanguageFilter);
 
         foreach (FileInfo fileInfo in fileInfoArray)
@@ -55,8 +55,8 @@ public sealed class OptionsForm : System.Windows.Forms.Form
         }
         cmbLanguage.SelectedItem = AppSettings.LanguageName;
         txtDisplayPaymentQuantity.Text = AppSettings.DisplayedPaymentsQuantity;
-        chkUseSelDBDialog.Visible = !Convert.ToBoolean(AppSettings.UseQueryStringForConnection);
-        chkUseSelDBDialog.Checked = Convert.ToBoolean(AppSettings.UseQueryStringForConnection);
+        chkUseSelDBDialog.Visible = !Convert.ToBoolean(AppSettings.ShowOpenDatabase);
+        chkUseSelDBDialog.Checked = Convert.ToBoolean(AppSettings.ShowOpenDatabase);
         chkDisplaySubcategoryPayments.Checked = Convert.ToBoolean(AppSettings.DisplaySubcategoryPayments);
     }
 
@@ -99,12 +99,12 @@ public sealed class OptionsForm : System.Windows.Forms.Form
         // 
         // mnuCancel
         // 
-        this.mnuCancel.Text = "Отмена";
+        this.mnuCancel.Text = "Сохр.";
         this.mnuCancel.Click += new System.EventHandler(this.menuItem2_Click);
         // 
         // menuItem2
         // 
-        this.menuItem2.Text = "Сохр.";
+        this.menuItem2.Text = "Отмена";
         this.menuItem2.Click += new System.EventHandler(this.menuItem3_Click);
         // 
         // ofdDatabase
@@ -210,11 +210,11 @@ public sealed class OptionsForm : System.Windows.Forms.Form
 
         if (chkUseSelDBDialog.Checked)
         {
-            AppSettings.UseQueryStringForConnection = Boolean.TrueString;
-            AppSettings.LocalQueryStringForConnection = string.Empty;
+            AppSettings.ShowOpenDatabase = Boolean.TrueString;
+            AppSettings.LastDatabase = string.Empty;
         }
 
-        AppSettings.SaveOptions();
+        AppSettings.Save();
         this.Close();
     }
 

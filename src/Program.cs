@@ -13,41 +13,41 @@ static class Launcher
     [MTAThread]
     static void Main()
     {
-        if (!Directory.Exists(AppEnvironment.DatabaseFolder))
+        if (!Directory.Exists(AppEnvironment.appDirectory))
         {
-            Directory.CreateDirectory(AppEnvironment.DatabaseFolder);
+            Directory.CreateDirectory(AppEnvironment.appDirectory);
         }
 
-        if (AppSettings.LanguageFilename == String.Empty)
+        if (AppSettings.LanguageName == String.Empty)
         {
             if (CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "ru")
             {
-                AppSettings.LanguageFilename = "ru-RU";
+                AppSettings.LanguageName = "ru-RU";
             }
 
             if (CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "en")
             {
-                AppSettings.LanguageFilename = "en-US";
+                AppSettings.LanguageName = "en-US";
             }
 
-            if (AppSettings.LanguageFilename == String.Empty)
+            if (AppSettings.LanguageName == String.Empty)
             {
-                AppSettings.LanguageFilename = "ru-RU";
+                AppSettings.LanguageName = "ru-RU";
             }
         }
 
-        if (AppSettings.MustCreateDB == String.Empty)
+        if (AppSettings.ShowOpenDatabase == String.Empty)
         {
             bool value = true;
-            AppSettings.MustCreateDB = value.ToString();
+            AppSettings.ShowOpenDatabase = value.ToString();
         }
 
         AppSettings.Save();
 
         Language.InitializeLanguage();
-        Language.LoadLanguage(AppSettings.LanguageFilename);
+        Language.LoadLanguage(AppSettings.LanguageName);
 
-        if (Convert.ToBoolean(AppSettings.MustCreateDB))
+        if (Convert.ToBoolean(AppSettings.ShowOpenDatabase))
         {
             OpenDatabaseForm frmSettings = new OpenDatabaseForm();
             if (frmSettings.ShowDialog() == DialogResult.OK)
@@ -61,15 +61,15 @@ static class Launcher
         }
         else
         {
-            if (File.Exists(AppSettings.ConnectionString) && !DatabaseHelper.CheckDatabaseLocked(AppSettings.ConnectionString))
+            if (File.Exists(AppSettings.LastDatabase) && !DatabaseHelper.CheckDatabaseLocked(AppSettings.LastDatabase))
             {
-                AppEnvironment.Connection = DatabaseHelper.BuildConnectionString(AppSettings.ConnectionString, String.Empty);
+                AppEnvironment.SetConnectionString(DatabaseHelper.BuildConnectionString(AppSettings.LastDatabase, String.Empty));
                 Application.Run(new frmMain());
             }
             else
             {
-                AppSettings.ConnectionString = String.Empty;
-                AppSettings.MustCreateDB = true.ToString();
+                AppSettings.LastDatabase = String.Empty;
+                AppSettings.ShowOpenDatabase = true.ToString();
                 AppSettings.Save();
 
                 OpenDatabaseForm newfrmSettings = new OpenDatabaseForm();

@@ -37,4 +37,20 @@ public sealed partial class ReportForm : Form
         }
         base.Dispose(disposing);
     }
+
+    /// <summary>
+    /// Income, expense and balance of the chosen account from the first day to the end of the last one.
+    /// </summary>
+    private void menuItem3_Click(object sender, EventArgs e)
+    {
+        Report report = new Report(dateTimePickerFrom.Value.Date, dateTimePickerTo.Value.Date.AddDays(1).AddSeconds(-1), (Account)comboBoxAccounts.SelectedItem);
+        lblValueOfIncome.Text = report.Income.ToString("N2");
+        lblValueOfExpence.Text = report.Expense.ToString("N2");
+        lblValueOfBalance.Text = report.Balance.ToString("N2");
+    }
+
+    private void menuItem4_Click(object sender, EventArgs e)
+    {
+        this.Close();
+    }
 }

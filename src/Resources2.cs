@@ -7,4 +7,31 @@ internal sealed class Resources2 {
     
     internal Resources2() {
     }
+    
+    internal static global::System.Resources.ResourceManager ResourceManager {
+        get {
+            if (object.ReferenceEquals(resourceMan, null)) {
+                resourceMan = new global::System.Resources.ResourceManager("Resources2", typeof(Resources2).Assembly);
+            }
+            return resourceMan;
+        }
+    }
+    
+    internal static global::System.Globalization.CultureInfo Culture {
+        get {
+            return resourceCulture;
+        }
+        set {
+            resourceCulture = value;
+        }
+    }
+    
+    /// <summary>
+    ///   The template database (Resources/Template.sql, built into obj/Template.sdb).
+    /// </summary>
+    internal static byte[] SQLiteDBHeader {
+        get {
+            return ((byte[])(ResourceManager.GetObject("SQLiteDBHeader", resourceCulture)));
+        }
+    }
 }

@@ -17,7 +17,7 @@ namespace Renvodex.PDA.Objects {
         public String Description { get; set; }
 
         public static List<Account> GetAccounts() {
-            using (SQLiteConnection conn = new SQLiteConnection(AppEnvironment.Connection)) {
+            using (SQLiteConnection conn = new SQLiteConnection(AppEnvironment.GetConnectionString())) {
                 SQLiteCommand command = new SQLiteCommand(ResourceStrings.LookupString(1350546414), conn);
                 try {
                     conn.Open();
@@ -49,7 +49,7 @@ namespace Renvodex.PDA.Objects {
             }
         }
         public static Account GetAccount(Guid id) {
-            using (SQLiteConnection conn = new SQLiteConnection(AppEnvironment.Connection)) {
+            using (SQLiteConnection conn = new SQLiteConnection(AppEnvironment.GetConnectionString())) {
                 using (SQLiteCommand command = new SQLiteCommand(ResourceStrings.LookupString(1350546353), conn)) {
                     command.Parameters.Add(new SQLiteParameter(ResourceStrings.LookupString(1350539455), id));
 
@@ -75,7 +75,7 @@ namespace Renvodex.PDA.Objects {
         }
 
         public static bool Add(Guid id, Guid currencyID, String name, String description) {
-            using (SQLiteConnection conn = new SQLiteConnection(AppEnvironment.Connection)) {
+            using (SQLiteConnection conn = new SQLiteConnection(AppEnvironment.GetConnectionString())) {
                 SQLiteCommand command = new SQLiteCommand(ResourceStrings.LookupString(1350545506), conn);
 
                 command.Parameters.Add(new SQLiteParameter(ResourceStrings.LookupString(1350539455), id));
@@ -88,7 +88,7 @@ namespace Renvodex.PDA.Objects {
                     command.ExecuteNonQuery();
                     return true;
                 } catch (SQLiteException exception) {
-                    AppEnvironment.DatabaseError(exception.Message);
+                    AppEnvironment.SetLastError(exception.Message);
                     return false;
                 } finally {
                     conn.Close();
@@ -96,7 +96,7 @@ namespace Renvodex.PDA.Objects {
             }
         }
         public static bool Update(Guid id, Guid currencyID, String name, String description) {
-            using (SQLiteConnection conn = new SQLiteConnection(AppEnvironment.Connection)) {
+            using (SQLiteConnection conn = new SQLiteConnection(AppEnvironment.GetConnectionString())) {
                 SQLiteCommand command = new SQLiteCommand(ResourceStrings.LookupString(1350545656), conn);
 
                 command.Parameters.Add(new SQLiteParameter(ResourceStrings.LookupString(1350539455), id));
@@ -109,7 +109,7 @@ namespace Renvodex.PDA.Objects {
                     command.ExecuteNonQuery();
                     return true;
                 } catch (SQLiteException exception) {
-                    AppEnvironment.DatabaseError(exception.Message);
+                    AppEnvironment.SetLastError(exception.Message);
                     return false;
                 } finally {
                     conn.Close();
@@ -117,7 +117,7 @@ namespace Renvodex.PDA.Objects {
             }
         }
         public static bool Delete(Guid id) {
-            using (SQLiteConnection conn = new SQLiteConnection(AppEnvironment.Connection)) {
+            using (SQLiteConnection conn = new SQLiteConnection(AppEnvironment.GetConnectionString())) {
                 SQLiteCommand command = new SQLiteCommand(ResourceStrings.LookupString(1350545780), conn);
 
                 command.Parameters.Add(new SQLiteParameter(ResourceStrings.LookupString(1350539455), id));
@@ -127,7 +127,7 @@ namespace Renvodex.PDA.Objects {
                     command.ExecuteNonQuery();
                     return true;
                 } catch (SQLiteException exception) {
-                    AppEnvironment.DatabaseError(exception.Message);
+                    AppEnvironment.SetLastError(exception.Message);
                     return false;
                 } finally {
                     conn.Close();

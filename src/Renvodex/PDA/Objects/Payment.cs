@@ -40,7 +40,7 @@ namespace Renvodex.PDA.Objects
 
         public static BindingList<Payment> GetPayments(Guid categoryID, int limit)
         {
-            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetDefaultConnectionString()))
+            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetConnectionString()))
             {
                 using (SQLiteCommand command = new SQLiteCommand("SELECT * FROM vw_Payment WHERE Category_ID = @Category_ID", connection))
                 {
@@ -115,7 +115,7 @@ namespace Renvodex.PDA.Objects
 
         public static BindingList<Payment> GetPayments()
         {
-            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetDefaultConnectionString()))
+            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetConnectionString()))
             {
                 using (SQLiteCommand command = new SQLiteCommand("SELECT * FROM vw_Payment ORDER BY Date DESC LIMIT 7", connection))
                 {
@@ -166,7 +166,7 @@ namespace Renvodex.PDA.Objects
 
         public static BindingList<Payment> GetPayments(List<Category> categoriesList, int limit)
         {
-            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetDefaultConnectionString()))
+            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetConnectionString()))
             {
                 List<Payment> payments = new List<Payment>();
 
@@ -235,7 +235,7 @@ namespace Renvodex.PDA.Objects
 
         public static Payment GetPayment(Guid id)
         {
-            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetDefaultConnectionString()))
+            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetConnectionString()))
             {
                 using (SQLiteCommand command = new SQLiteCommand("SELECT * FROM vw_Payment WHERE ID = @ID", connection))
                 {
@@ -288,7 +288,7 @@ namespace Renvodex.PDA.Objects
 
         public static bool Add(Guid id, Guid accountID, Guid categoryID, DateTime date, double amount, string description)
         {
-            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetDefaultConnectionString()))
+            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetConnectionString()))
             {
                 SQLiteCommand command = new SQLiteCommand(
                             "INSERT INTO [Payments] ([ID], [Account_ID], [Category_ID], [Date], [Amount], [Description]) " +
@@ -310,7 +310,7 @@ namespace Renvodex.PDA.Objects
                 }
                 catch (SQLiteException ex)
                 {
-                    AppEnvironment.ShowError(ex.Message);
+                    AppEnvironment.SetLastError(ex.Message);
                     return false;
                 }
                 finally
@@ -322,7 +322,7 @@ namespace Renvodex.PDA.Objects
 
         public static bool Update(Guid id, Guid accountID, Guid categoryID, DateTime date, double amount, string description)
         {
-            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetDefaultConnectionString()))
+            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetConnectionString()))
             {
                 SQLiteCommand command = new SQLiteCommand(
                     "UPDATE [Payments] SET [Account_ID] = @Account_ID, [Category_ID] = @Category_ID, [Date] = @Date, [Amount] = @Amount, " +
@@ -343,7 +343,7 @@ namespace Renvodex.PDA.Objects
                 }
                 catch (SQLiteException ex)
                 {
-                    AppEnvironment.ShowError(ex.Message);
+                    AppEnvironment.SetLastError(ex.Message);
                     return false;
                 }
                 finally
@@ -355,7 +355,7 @@ namespace Renvodex.PDA.Objects
 
         public static bool Delete(Guid id)
         {
-            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetDefaultConnectionString()))
+            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetConnectionString()))
             {
                 SQLiteCommand command = new SQLiteCommand("DELETE FROM [Payments] WHERE [ID] = @ID", connection);
 
@@ -369,7 +369,7 @@ namespace Renvodex.PDA.Objects
                 }
                 catch (SQLiteException ex)
                 {
-                    AppEnvironment.ShowError(ex.Message);
+                    AppEnvironment.SetLastError(ex.Message);
                     return false;
                 }
                 finally

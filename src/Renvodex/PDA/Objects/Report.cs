@@ -10,7 +10,7 @@ namespace Renvodex.PDA.Objects
             this.From = from;
             this.To = to;
             this.Account = account;
-            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetDefaultConnectionString()))
+            using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetConnectionString()))
             {
                 try
                 {
