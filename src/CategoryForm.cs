@@ -36,6 +36,7 @@ public sealed class CategoryForm : System.Windows.Forms.Form
         this.lblDescription.Text = Language.frmCategorylblDescription;
         this.lblName.Text = Language.frmCategorylblName;
 
+        this.menuItemSave.Text = Language.frmCategorymenuItemSave;
         this.menuItemCancel.Text = Language.frmCategorymenuItemCancel;
         
         this.lblCategoryType.Text = Language.frmCategorylblCategoryType;

@@ -118,6 +118,7 @@ internal static class Language
     public static string frmCategorylblCategoryType = "Тип категории:";
     public static string frmCategoryrbtnIncome = "Доходная";
     public static string frmCategoryrbtnExpense = "Расходная";
+    public static string frmCategorymenuItemSave = "Сохранить";
     public static string frmCategorymenuItemCancel = "Отменить";
     public static string frmPaymentlblAccount = "Счет";
     public static string frmPaymentlblCategory = "Категория";
@@ -141,6 +142,7 @@ internal static class Language
     public static string frmOptionslblDisplayedPaymentQuantity = "Кол-во отображаемых проводок";
     public static string frmOptionschkDisplaySubcategoryPayments = "Показывать проводки подкатегорий";
     public static string frmOptionschkUseSelectDBDialog = "Использовать окно выбора БД для входа";
+    public static string frmOptionsmenuItemSave = "Сохр.";
     public static string frmOptionsmenuItemCancel = "Отмена";
     public static string frmOptionsofdDatabase = "SQLite БД (*.sdb)|*.sdb|Все файлы (*.*)|*.*";
 

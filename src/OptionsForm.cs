@@ -33,6 +33,7 @@ public sealed class OptionsForm : System.Windows.Forms.Form
     public OptionsForm()
     {
         InitializeComponent();
+        mnuCancel.Text = Language.frmOptionsmenuItemSave;
         menuItem2.Text = Language.frmOptionsmenuItemCancel;
         this.ofdDatabase.Filter = Language.frmOptionsofdDatabase;
         lblLanguage.Text = Language.frmOptionslblLanguage;
