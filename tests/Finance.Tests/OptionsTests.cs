@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -52,6 +53,7 @@ public class OptionsTests
             Language.InitializeLanguage();
             string russian = Language.frmOpenDBText;
             Language.LoadLanguage("en-US");
+            Directory.CreateDirectory(AppEnvironment.appDirectory);
             using (OpenDatabaseForm form = new OpenDatabaseForm())
             {
                 Assert.Equal("Choose a database", form.Text);
