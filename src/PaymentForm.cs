@@ -218,19 +218,20 @@ public sealed class PaymentForm : Form
             return;
         }
 
+        double amount;
         // Обновление платежа
         if (PaymentId != Guid.Empty)
         {
-            // The amount must be non-blank and must not be just the culture's decimal separator.
-            // For example, "12,5" passes in a comma culture, but "," alone does not; double.Parse
-            // then reads the text with the current culture.
-            if (!string.IsNullOrEmpty(this.amountTextBox.Text.Trim()) && !Equals(this.amountTextBox.Text, CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator))
+            // The amount must be non-blank, must not be just the culture's decimal separator and must
+            // read as a number in the current culture. For example, "12,5" passes in a comma culture,
+            // but "," alone or pasted text does not.
+            if (!string.IsNullOrEmpty(this.amountTextBox.Text.Trim()) && !Equals(this.amountTextBox.Text, CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) && double.TryParse(this.amountTextBox.Text, out amount))
             {
                 // SelectedValue is cast to Account and Category because the combo boxes are bound
                 // to lists of those objects and no ValueMember is set, so SelectedValue is the
                 // item itself.
                 if (!Payment.Update(PaymentId, ((Account)this.accountComboBox.SelectedValue).ID, ((Category)this.categoryComboBox.SelectedValue).ID, datePicker.Value,
-                    double.Parse(this.amountTextBox.Text), this.descriptionTextBox.Text.Trim()))
+                    amount, this.descriptionTextBox.Text.Trim()))
                 {
                     // Appends AppEnvironment's last error to the message and returns without
                     // closing, so the user can correct the entry and press OK again.
@@ -241,15 +242,17 @@ public sealed class PaymentForm : Form
                 DialogResult = DialogResult.OK;
                 Close();
             }
+            else
+                MessageBox.Show(Language.IncorrectAmount, Language.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
         }
         else
         {
-            if (!string.IsNullOrEmpty(this.amountTextBox.Text.Trim()) && !Equals(this.amountTextBox.Text, CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator))
+            if (!string.IsNullOrEmpty(this.amountTextBox.Text.Trim()) && !Equals(this.amountTextBox.Text, CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) && double.TryParse(this.amountTextBox.Text, out amount))
             {
                 if (!Payment.Add(Guid.NewGuid(),
                 ((Account)this.accountComboBox.SelectedValue).ID,
                 ((Category)this.categoryComboBox.SelectedValue).ID,
-                datePicker.Value, Convert.ToDouble(this.amountTextBox.Text), this.descriptionTextBox.Text))
+                datePicker.Value, amount, this.descriptionTextBox.Text))
                 {
                     MessageBox.Show(Language.ErrorDuringCreate + ResourceStrings.LookupString(1350537788) + AppEnvironment.GetLastError(), Language.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     return;

@@ -63,7 +63,7 @@ public class MainWindowTests
         }
     }
 
-    // J7: a payment added in the preselected category, then edited.
+    // J7: a payment added in the preselected category, then edited; an amount that is no number is refused.
     [Fact]
     public void PaymentFormAddsAndEditsPayment()
     {
@@ -74,6 +74,9 @@ public class MainWindowTests
         {
             form.PreselectedCategoryId = food;
             TestDb.Click(form, "OnFormLoad");
+            TestDb.Get<TextBox>(form, "amountTextBox").Text = "12abc";
+            Assert.Equal(Language.IncorrectAmount, TestDb.MessageOf(form, "OnOkClick"));
+            Assert.Equal(DialogResult.None, form.DialogResult);
             TestDb.Get<TextBox>(form, "amountTextBox").Text = "12";
             TestDb.Click(form, "OnOkClick");
             Assert.Equal(DialogResult.OK, form.DialogResult);
@@ -85,6 +88,8 @@ public class MainWindowTests
             form.PaymentId = payment.ID;
             TestDb.Click(form, "OnFormLoad");
             Assert.Equal(food, ((Category)TestDb.Get<ComboBox>(form, "categoryComboBox").SelectedItem).ID);
+            TestDb.Get<TextBox>(form, "amountTextBox").Text = "abc";
+            Assert.Equal(Language.IncorrectAmount, TestDb.MessageOf(form, "OnOkClick"));
             TestDb.Get<TextBox>(form, "amountTextBox").Text = "30";
             TestDb.Click(form, "OnOkClick");
         }

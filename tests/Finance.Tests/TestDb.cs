@@ -1,7 +1,9 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Renvodex.PDA.Objects;
 using Xunit;
 
@@ -71,6 +73,27 @@ static class TestDb
     public static void Click(object form, string handler)
     {
         Call(form, handler, null, EventArgs.Empty);
+    }
+
+    /// <summary>Clicks a handler that shows a message box: closes the box (Mono's) and returns its text, or null.</summary>
+    public static string MessageOf(object form, string handler)
+    {
+        string text = null;
+        using (Timer timer = new Timer())
+        {
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    text = Get<string>(box, "msgbox_text");
+                    box.Close();
+                }
+            };
+            timer.Start();
+            Click(form, handler);
+        }
+        return text;
     }
 
     public static T Get<T>(object target, string field)
