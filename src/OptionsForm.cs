@@ -195,7 +195,10 @@ public sealed class OptionsForm : System.Windows.Forms.Form
 
     private void menuItem2_Click(object sender, EventArgs e)
     {
-        AppSettings.LanguageName = cmbLanguage.SelectedItem.ToString();
+        if (cmbLanguage.SelectedItem != null)
+        {
+            AppSettings.LanguageName = cmbLanguage.SelectedItem.ToString();
+        }
         AppSettings.DisplayedPaymentsQuantity = txtDisplayPaymentQuantity.Text;
         string chkVal;
         if (chkDisplaySubcategoryPayments.Checked)

@@ -18,14 +18,14 @@ public class OptionsTests
             using (OptionsForm form = new OptionsForm())
             {
                 Assert.Equal(Language.frmOptionsmenuItemCancel, TestDb.Get<MenuItem>(form, "menuItem2").Text);
-                Assert.NotEqual(Language.frmOptionsmenuItemCancel, TestDb.Get<MenuItem>(form, "mnuCancel").Text);
+                Assert.Equal(Language.frmOptionsmenuItemSave, TestDb.Get<MenuItem>(form, "mnuCancel").Text);
                 ComboBox languages = TestDb.Get<ComboBox>(form, "cmbLanguage");
                 Assert.Contains(Language.LangDefault, languages.Items.Cast<object>());
                 languages.SelectedItem = "en-US";
                 TestDb.Get<TextBox>(form, "txtDisplayPaymentQuantity").Text = "2";
                 TestDb.Get<CheckBox>(form, "chkDisplaySubcategoryPayments").Checked = true;
                 TestDb.Get<CheckBox>(form, "chkUseSelDBDialog").Checked = true;
-                TestDb.Click(form, "menuItem2_Click");
+                TestDb.Get<MenuItem>(form, "mnuCancel").PerformClick();
             }
             TestDb.RestartSettings();
             Assert.Equal("en-US", AppSettings.LanguageName);
@@ -33,6 +33,17 @@ public class OptionsTests
             Assert.True(Convert.ToBoolean(AppSettings.DisplaySubcategoryPayments));
             Assert.True(Convert.ToBoolean(AppSettings.ShowOpenDatabase));
             Assert.Equal(string.Empty, AppSettings.LastDatabase);
+
+            // a stored language that the list lacks (its file gone) is kept
+            AppSettings.LanguageName = "xx-XX";
+            using (OptionsForm form = new OptionsForm())
+            {
+                TestDb.Get<TextBox>(form, "txtDisplayPaymentQuantity").Text = "3";
+                TestDb.Get<MenuItem>(form, "mnuCancel").PerformClick();
+            }
+            TestDb.RestartSettings();
+            Assert.Equal("xx-XX", AppSettings.LanguageName);
+            Assert.Equal("3", AppSettings.DisplayedPaymentsQuantity);
         }
         finally
         {
