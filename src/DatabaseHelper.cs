@@ -315,7 +315,7 @@ internal sealed class DatabaseHelper
             catch (SQLiteException ex)
             {
                 AppEnvironment.SetLastError(ex.Message);
-                return true;
+                return false;
             }
             finally
             {

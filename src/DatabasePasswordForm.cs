@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Renvodex.PDA.Objects;
 
@@ -70,6 +71,8 @@ public sealed partial class DatabasePasswordForm : Form
     {
         if (database == null && textBoxDatabaseName.Text.Trim().Length == 0)
             return Language.EnterDatabaseName;
+        if (database == null && File.Exists(AppEnvironment.appDirectory + textBoxDatabaseName.Text.Trim() + Language.DBExtention))
+            return Language.DatabaseExists;
         if (database != null && DatabaseHelper.BuildConnectionString(database.GetFilePath(), textBoxCurrentPass.Text) != AppEnvironment.GetConnectionString())
             return Language.IncorrectPassword;
         if (textBoxNewPass.Text != textBoxReNewPass.Text)
@@ -82,12 +85,13 @@ public sealed partial class DatabasePasswordForm : Form
         if (database == null)
         {
             string error = CheckInput();
+            if (error == null && !DatabaseHelper.CreateEncryptedCopy(textBoxDatabaseName.Text.Trim(), textBoxNewPass.Text))
+                error = AppEnvironment.GetLastError();
             if (error != null)
             {
                 MessageBox.Show(error, Language.Error, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            DatabaseHelper.CreateEncryptedCopy(textBoxDatabaseName.Text.Trim(), textBoxNewPass.Text);
         }
         this.DialogResult = DialogResult.OK;
         this.Close();

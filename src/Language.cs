@@ -61,6 +61,7 @@ internal static class Language
     public static string IncorrectPassword = "Неверный пароль";
     public static string PasswordsDoNotMatch = "Пароли не совпадают";
     public static string EnterDatabaseName = "Введите имя базы данных";
+    public static string DatabaseExists = "База данных с таким именем уже есть";
     public static string ErrorDuringCreate = "Ошибка при создании";
     public static string ErrorDuringUpdate = "Ошибка при обновлении";
     public static string ErrorDuringDelete = "Ошибка при удалении";

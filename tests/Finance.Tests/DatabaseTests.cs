@@ -42,13 +42,15 @@ public class DatabaseTests
     }
 
     [Fact]
-    public void CreateWindowRefusesEmptyNameAndDifferentPasswords()
+    public void CreateWindowRefusesEmptyOrTakenNameAndDifferentPasswords()
     {
         using (DatabasePasswordForm form = new DatabasePasswordForm())
         {
             TestDb.Get<TextBox>(form, "textBoxNewPass").Text = "a";
             TestDb.Get<TextBox>(form, "textBoxReNewPass").Text = "b";
             Assert.Equal(Language.EnterDatabaseName, TestDb.Call(form, "CheckInput"));
+            TestDb.Get<TextBox>(form, "textBoxDatabaseName").Text = Path.GetFileNameWithoutExtension(TestDb.Create());
+            Assert.Equal(Language.DatabaseExists, TestDb.Call(form, "CheckInput"));
             TestDb.Get<TextBox>(form, "textBoxDatabaseName").Text = "name";
             Assert.Equal(Language.PasswordsDoNotMatch, TestDb.Call(form, "CheckInput"));
         }
