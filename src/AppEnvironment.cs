@@ -40,7 +40,7 @@ internal static class AppEnvironment
     private static bool offlineMode;
 
     /// <summary>
-    /// Computed once when the type initializes: the folder of the executing assembly's code base
+    /// Computed once when the type initializes: the folder of the executing assembly
     /// with a looked-up resource string appended.
     /// </summary>
     public static readonly string appDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + ResourceStrings.LookupString(1350535380);

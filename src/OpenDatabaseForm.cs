@@ -208,9 +208,9 @@ public sealed class OpenDatabaseForm : Form
     /// </summary>
     private void newDB_Click(object sender, EventArgs e)
     {
-        DatabasePasswordForm _frm08 = new DatabasePasswordForm();
-        if(_frm08.ShowDialog()==DialogResult.OK)
-            FillList();
+        using (DatabasePasswordForm _frm08 = new DatabasePasswordForm())
+            if(_frm08.ShowDialog()==DialogResult.OK)
+                FillList();
     }
 
     /// <summary>

@@ -21,28 +21,29 @@ namespace Renvodex.PDA.Objects {
                 SQLiteCommand command = new SQLiteCommand(ResourceStrings.LookupString(1350546414), conn);
                 try {
                     conn.Open();
-                    SQLiteDataReader reader = command.ExecuteReader();
+                    using (SQLiteDataReader reader = command.ExecuteReader()) {
 
-                    if (!reader.HasRows) {
+                        if (!reader.HasRows) {
+                            reader.Close();
+                            return null;
+                        }
+
+                        List<Account> accounts = new List<Account>();
+                        while (reader.Read()) {
+                            if (DatabaseHelper.GetIsExporting())
+                            {
+                                accounts.Add(new Account(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539873))), new Currency(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539888))), reader.GetString(reader.GetOrdinal(DatabaseHelper.GetExportSuffix())), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539822)))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539830))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539971)))));
+                            }
+                            else
+                            {
+                                accounts.Add(new Account(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539873))), new Currency(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539888))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539778))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539822)))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539830))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539971)))));
+                            }
+                        }
+
                         reader.Close();
-                        return null;
+
+                        return accounts;
                     }
-
-                    List<Account> accounts = new List<Account>();
-                    while (reader.Read()) {
-                        if (DatabaseHelper.GetIsExporting())
-                        {
-                            accounts.Add(new Account(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539873))), new Currency(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539888))), reader.GetString(reader.GetOrdinal(DatabaseHelper.GetExportSuffix())), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539822)))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539830))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539971)))));
-                        }
-                        else
-                        {
-                            accounts.Add(new Account(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539873))), new Currency(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539888))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539778))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539822)))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539830))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539971)))));
-                        }
-                    }
-
-                    reader.Close();
-
-                    return accounts;
                 } finally {
                     conn.Close();
                 }
@@ -55,18 +56,19 @@ namespace Renvodex.PDA.Objects {
 
                     try {
                         conn.Open();
-                        SQLiteDataReader reader = command.ExecuteReader();
-                        if (!reader.HasRows) {
-                            reader.Close();
-                            return null;
-                        }
-                        Account account = null;
-                        while (reader.Read()) {
-                            account = new Account(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539873))), new Currency(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539888))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539778))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539822)))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539830))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539971))));
-                        }
+                        using (SQLiteDataReader reader = command.ExecuteReader()) {
+                            if (!reader.HasRows) {
+                                reader.Close();
+                                return null;
+                            }
+                            Account account = null;
+                            while (reader.Read()) {
+                                account = new Account(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539873))), new Currency(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539888))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539778))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539822)))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539830))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539971))));
+                            }
 
-                        reader.Close();
-                        return account;
+                            reader.Close();
+                            return account;
+                        }
                     } finally {
                         conn.Close();
                     }

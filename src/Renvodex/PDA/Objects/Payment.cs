@@ -208,6 +208,7 @@ namespace Renvodex.PDA.Objects
                             }
                         }
                         returningValue.Close();
+                        command.Dispose();
                     }
 
                     BindingList<Payment> returningList = new BindingList<Payment>();
