@@ -15,8 +15,8 @@ public sealed class OptionsForm : System.Windows.Forms.Form
     #region Fields (10)
 
     private MainMenu mainMenu1;
+    private MenuItem mnuSave;
     private MenuItem mnuCancel;
-    private MenuItem menuItem2;
     private OpenFileDialog ofdDatabase;
     private ComboBox cmbLanguage;
     private Label lblLanguage;
@@ -33,8 +33,8 @@ public sealed class OptionsForm : System.Windows.Forms.Form
     public OptionsForm()
     {
         InitializeComponent();
-        mnuCancel.Text = Language.frmOptionsmenuItemSave;
-        menuItem2.Text = Language.frmOptionsmenuItemCancel;
+        mnuSave.Text = Language.frmOptionsmenuItemSave;
+        mnuCancel.Text = Language.frmOptionsmenuItemCancel;
         this.ofdDatabase.Filter = Language.frmOptionsofdDatabase;
         lblLanguage.Text = Language.frmOptionslblLanguage;
         lblChangeLangNote.Text = Language.frmOptionslblChangeLangNote;
@@ -81,8 +81,8 @@ public sealed class OptionsForm : System.Windows.Forms.Form
     private void InitializeComponent()
     {
         this.mainMenu1 = new System.Windows.Forms.MainMenu();
+        this.mnuSave = new System.Windows.Forms.MenuItem();
         this.mnuCancel = new System.Windows.Forms.MenuItem();
-        this.menuItem2 = new System.Windows.Forms.MenuItem();
         this.ofdDatabase = new System.Windows.Forms.OpenFileDialog();
         this.cmbLanguage = new System.Windows.Forms.ComboBox();
         this.lblLanguage = new System.Windows.Forms.Label();
@@ -95,18 +95,18 @@ public sealed class OptionsForm : System.Windows.Forms.Form
         // 
         // mainMenu1
         // 
+        this.mainMenu1.MenuItems.Add(this.mnuSave);
         this.mainMenu1.MenuItems.Add(this.mnuCancel);
-        this.mainMenu1.MenuItems.Add(this.menuItem2);
+        // 
+        // mnuSave
+        // 
+        this.mnuSave.Text = "Сохр.";
+        this.mnuSave.Click += new System.EventHandler(this.mnuSave_Click);
         // 
         // mnuCancel
         // 
-        this.mnuCancel.Text = "Сохр.";
-        this.mnuCancel.Click += new System.EventHandler(this.menuItem2_Click);
-        // 
-        // menuItem2
-        // 
-        this.menuItem2.Text = "Отмена";
-        this.menuItem2.Click += new System.EventHandler(this.menuItem3_Click);
+        this.mnuCancel.Text = "Отмена";
+        this.mnuCancel.Click += new System.EventHandler(this.mnuCancel_Click);
         // 
         // ofdDatabase
         // 
@@ -193,7 +193,7 @@ public sealed class OptionsForm : System.Windows.Forms.Form
         this.Text = Language.frmOptionsName;
     }
 
-    private void menuItem2_Click(object sender, EventArgs e)
+    private void mnuSave_Click(object sender, EventArgs e)
     {
         if (cmbLanguage.SelectedItem != null)
         {
@@ -222,7 +222,7 @@ public sealed class OptionsForm : System.Windows.Forms.Form
         this.Close();
     }
 
-    private void menuItem3_Click(object sender, System.EventArgs e)
+    private void mnuCancel_Click(object sender, System.EventArgs e)
     {
         this.Close();
     }

@@ -17,15 +17,15 @@ public class OptionsTests
         {
             using (OptionsForm form = new OptionsForm())
             {
-                Assert.Equal(Language.frmOptionsmenuItemCancel, TestDb.Get<MenuItem>(form, "menuItem2").Text);
-                Assert.Equal(Language.frmOptionsmenuItemSave, TestDb.Get<MenuItem>(form, "mnuCancel").Text);
+                Assert.Equal(Language.frmOptionsmenuItemCancel, TestDb.Get<MenuItem>(form, "mnuCancel").Text);
+                Assert.Equal(Language.frmOptionsmenuItemSave, TestDb.Get<MenuItem>(form, "mnuSave").Text);
                 ComboBox languages = TestDb.Get<ComboBox>(form, "cmbLanguage");
                 Assert.Contains(Language.LangDefault, languages.Items.Cast<object>());
                 languages.SelectedItem = "en-US";
                 TestDb.Get<TextBox>(form, "txtDisplayPaymentQuantity").Text = "2";
                 TestDb.Get<CheckBox>(form, "chkDisplaySubcategoryPayments").Checked = true;
                 TestDb.Get<CheckBox>(form, "chkUseSelDBDialog").Checked = true;
-                TestDb.Get<MenuItem>(form, "mnuCancel").PerformClick();
+                TestDb.Get<MenuItem>(form, "mnuSave").PerformClick();
             }
             TestDb.RestartSettings();
             Assert.Equal("en-US", AppSettings.LanguageName);
@@ -39,7 +39,7 @@ public class OptionsTests
             using (OptionsForm form = new OptionsForm())
             {
                 TestDb.Get<TextBox>(form, "txtDisplayPaymentQuantity").Text = "3";
-                TestDb.Get<MenuItem>(form, "mnuCancel").PerformClick();
+                TestDb.Get<MenuItem>(form, "mnuSave").PerformClick();
             }
             TestDb.RestartSettings();
             Assert.Equal("xx-XX", AppSettings.LanguageName);
