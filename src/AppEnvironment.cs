@@ -21,7 +21,7 @@ internal static class AppEnvironment
     /// Set by DatabaseHelper.CheckDatabaseLocked: the chosen file opens only with the previous
     /// format's connection string.
     /// </summary>
-    public static bool UseLockedLayout;
+    public static bool UseLegacyConnectionString;
 
     private static string connectionString;
 

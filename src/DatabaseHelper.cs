@@ -14,10 +14,10 @@ internal sealed class DatabaseHelper
 
     private int _DBsize;
     private int _DBtables;
-    private bool _IsDBActive;
-    private string _SourceName;
-    private string _TargetName;
-    private static bool _stop;
+    private bool _HasPassword;
+    private string _DataSource;
+    private string _FilePath;
+    private static bool _IsExporting;
 
     #endregion Fields
 
@@ -44,7 +44,7 @@ internal sealed class DatabaseHelper
                 this.SetFileSize((int)(dbFileInfo.Length));
                 this.SetDataSource(SQLiteConn.DataSource);
                 this.SetFilePath(filename);
-                this.SetNeedsUpdate(CheckDatabaseLocked(filename));
+                this.SetHasPassword(CheckDatabaseLocked(filename));
             }
             finally
             {
@@ -77,44 +77,44 @@ internal sealed class DatabaseHelper
         _DBtables = value;
     }
 
-    public bool GetNeedsUpdate()
+    public bool GetHasPassword()
     {
-        return _IsDBActive;
+        return _HasPassword;
     }
 
-    public void SetNeedsUpdate(bool value)
+    public void SetHasPassword(bool value)
     {
-        _IsDBActive = value;
+        _HasPassword = value;
     }
 
     public string GetDataSource()
     {
-        return _SourceName;
+        return _DataSource;
     }
 
     public void SetDataSource(string value)
     {
-        _SourceName = value;
+        _DataSource = value;
     }
 
     public string GetFilePath()
     {
-        return _TargetName;
+        return _FilePath;
     }
 
     public void SetFilePath(string value)
     {
-        _TargetName = value;
+        _FilePath = value;
     }
 
     public static bool GetIsExporting()
     {
-        return _stop;
+        return _IsExporting;
     }
 
     public static void SetIsExporting(bool value)
     {
-        _stop = value;
+        _IsExporting = value;
     }
 
     #endregion Accessors
@@ -123,7 +123,7 @@ internal sealed class DatabaseHelper
 
     // Public Methods (9) 
 
-    public static string GetExportSuffix()
+    public static string GetCurrencyNameColumn()
     {
         if (!GetIsExporting())
         {
@@ -243,28 +243,28 @@ internal sealed class DatabaseHelper
 
     public static bool CheckDatabaseLocked(string source)
     {
-        if (IsDBConnected(BuildConnectionString(source, string.Empty)))
+        if (IsDBNotConnected(BuildConnectionString(source, string.Empty)))
         {
-            if (IsDBConnected(BuildLegacyConnectionString(source, string.Empty)))
+            if (IsDBNotConnected(BuildLegacyConnectionString(source, string.Empty)))
             {
                 return true;
             }
             else
             {
-                AppEnvironment.UseLockedLayout = true;
+                AppEnvironment.UseLegacyConnectionString = true;
                 return false;
             }
         }
         else
         {
-            AppEnvironment.UseLockedLayout = false;
+            AppEnvironment.UseLegacyConnectionString = false;
             return false;
         }
     }
 
     // Private Methods (6) 
 
-    private static bool IsDBConnected(string connectingString)
+    private static bool IsDBNotConnected(string connectingString)
     {
         using (SQLiteConnection SQLiteConn = new SQLiteConnection(connectingString))
         {
@@ -365,9 +365,7 @@ internal sealed class DatabaseHelper
                     tables = Convert.ToInt32(dbtablesCount);
                 }
 
-                int i = tables;
-
-                switch (i)
+                switch (tables)
                 {
                     case 0:
                         createBackup = true;

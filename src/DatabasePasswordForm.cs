@@ -59,8 +59,8 @@ public sealed partial class DatabasePasswordForm : Form
         textBoxDatabaseName.Text = database.GetDataSource();
         labelDBSize.Text = database.GetFileSize().ToString();
         labelDBVersion.Text = database.GetDbVersion().ToString();
-        labelDBHasPassword.Text = database.GetNeedsUpdate() ? Language.Yes : Language.No;
-        lblDatabaseCurrentPassword.Visible = textBoxCurrentPass.Visible = database.GetNeedsUpdate();
+        labelDBHasPassword.Text = database.GetHasPassword() ? Language.Yes : Language.No;
+        lblDatabaseCurrentPassword.Visible = textBoxCurrentPass.Visible = database.GetHasPassword();
         textBoxCurrentPass.Text = textBoxNewPass.Text = textBoxReNewPass.Text = string.Empty;
     }
 

@@ -219,7 +219,7 @@ public sealed class OpenDatabaseForm : Form
     private void buttonOpenDB_Click(object sender, EventArgs e)
     {
         string _pass = DatabaseHelper.CheckDatabaseLocked(comboBoxFiles.SelectedItem.ToString()) ? textBoxPassword.Text : string.Empty;
-        AppEnvironment.SetConnectionString(AppEnvironment.UseLockedLayout ?
+        AppEnvironment.SetConnectionString(AppEnvironment.UseLegacyConnectionString ?
             DatabaseHelper.BuildLegacyConnectionString(comboBoxFiles.SelectedItem.ToString(), _pass) :
             DatabaseHelper.BuildConnectionString(comboBoxFiles.SelectedItem.ToString(), _pass));
         if (DatabaseHelper.TestConnection())

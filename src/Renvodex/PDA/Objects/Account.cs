@@ -32,7 +32,7 @@ namespace Renvodex.PDA.Objects {
                         while (reader.Read()) {
                             if (DatabaseHelper.GetIsExporting())
                             {
-                                accounts.Add(new Account(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539873))), new Currency(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539888))), reader.GetString(reader.GetOrdinal(DatabaseHelper.GetExportSuffix())), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539822)))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539830))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539971)))));
+                                accounts.Add(new Account(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539873))), new Currency(reader.GetGuid(reader.GetOrdinal(ResourceStrings.LookupString(1350539888))), reader.GetString(reader.GetOrdinal(DatabaseHelper.GetCurrencyNameColumn())), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539822)))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539830))), reader.GetString(reader.GetOrdinal(ResourceStrings.LookupString(1350539971)))));
                             }
                             else
                             {

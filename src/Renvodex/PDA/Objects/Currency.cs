@@ -51,7 +51,7 @@ namespace Renvodex.PDA.Objects
                             // the name column of the file being read: a previous-format one while exporting
                             Currency currency = new Currency(
                                 reader.GetGuid(reader.GetOrdinal("ID")),
-                                reader.GetString(reader.GetOrdinal(DatabaseHelper.GetExportSuffix())),
+                                reader.GetString(reader.GetOrdinal(DatabaseHelper.GetCurrencyNameColumn())),
                                 reader.GetString(reader.GetOrdinal("CharCode")));
                             currency.IsUse = reader.GetBoolean(reader.GetOrdinal("IsUse"));
                             currencies.Add(currency);
