@@ -2,7 +2,7 @@ sealed partial class CurrencyListForm
 {
     private System.ComponentModel.IContainer components = null;
 
-    private System.Windows.Forms.MainMenu ogMenu;
+    private System.Windows.Forms.MainMenu screenMenu;
     private System.Windows.Forms.ListView listView1;
     private System.Windows.Forms.ColumnHeader columnHeader1;
     private System.Windows.Forms.Label lblCurrenciesList;
@@ -10,16 +10,16 @@ sealed partial class CurrencyListForm
 
     private void InitializeComponent()
     {
-        this.ogMenu = new System.Windows.Forms.MainMenu();
+        this.screenMenu = new System.Windows.Forms.MainMenu();
         this.menuItem2 = new System.Windows.Forms.MenuItem();
         this.lblCurrenciesList = new System.Windows.Forms.Label();
         this.listView1 = new System.Windows.Forms.ListView();
         this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
         this.SuspendLayout();
         // 
-        // ogMenu
+        // screenMenu
         // 
-        this.ogMenu.MenuItems.Add(this.menuItem2);
+        this.screenMenu.MenuItems.Add(this.menuItem2);
         // 
         // menuItem2
         // 
@@ -53,7 +53,7 @@ sealed partial class CurrencyListForm
         this.ClientSize = new System.Drawing.Size(240, 268);
         this.Controls.Add(this.listView1);
         this.Controls.Add(this.lblCurrenciesList);
-        this.Menu = this.ogMenu;
+        this.Menu = this.screenMenu;
         this.Name = "CurrencyListForm";
         this.Text = "Валюты";
         this.ResumeLayout(false);

@@ -20,7 +20,7 @@ public sealed class OpenDatabaseForm : Form
     private System.Windows.Forms.Button buttonDelete;
     private System.Windows.Forms.CheckBox checkBoxDontShow;
 
-    private static Boolean isAgree = false;
+    private static Boolean isDatabaseOpened = false;
 
     public OpenDatabaseForm()
     {
@@ -29,7 +29,7 @@ public sealed class OpenDatabaseForm : Form
         label1.Text = Language.frmOpenDBlblDatabase;
         label2.Text = Language.frmOpenDBlblPassword;
         buttonOpenDB.Text = Language.frmOpenDBbtnOpen;
-        menuItem2.Text = isAgree ? Language.frmOpenDBCancel : Language.frmOpenDBmenuItemExit;
+        menuItem2.Text = isDatabaseOpened ? Language.frmOpenDBCancel : Language.frmOpenDBmenuItemExit;
         menuItem4.Text = Language.frmOpenDBmenuItemCreateDB;
         checkBoxDontShow.Text = Language.frmOpenDBchkDontShowThisWindow;
         comboBoxFiles.DisplayMember = "FullName";
@@ -196,10 +196,10 @@ public sealed class OpenDatabaseForm : Form
     {
         if (comboBoxFiles.SelectedIndex != -1)
         {
-            Boolean locker = DatabaseHelper.CheckDatabaseLocked(comboBoxFiles.SelectedItem.ToString());
-            textBoxPassword.Visible = locker;
-            label2.Visible = locker;
-            checkBoxDontShow.Visible = !locker;
+            Boolean isLocked = DatabaseHelper.CheckDatabaseLocked(comboBoxFiles.SelectedItem.ToString());
+            textBoxPassword.Visible = isLocked;
+            label2.Visible = isLocked;
+            checkBoxDontShow.Visible = !isLocked;
         }
     }
 
@@ -208,8 +208,8 @@ public sealed class OpenDatabaseForm : Form
     /// </summary>
     private void newDB_Click(object sender, EventArgs e)
     {
-        using (DatabasePasswordForm _frm08 = new DatabasePasswordForm())
-            if(_frm08.ShowDialog()==DialogResult.OK)
+        using (DatabasePasswordForm frmCreateDatabase = new DatabasePasswordForm())
+            if(frmCreateDatabase.ShowDialog()==DialogResult.OK)
                 FillList();
     }
 
@@ -229,7 +229,7 @@ public sealed class OpenDatabaseForm : Form
                 MessageBox.Show(AppEnvironment.GetLastError(), Language.Error, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            isAgree = true;
+            isDatabaseOpened = true;
             AppEnvironment.SetConnectionString(DatabaseHelper.BuildConnectionString(comboBoxFiles.SelectedItem.ToString(), _pass));
             if (checkBoxDontShow.Visible && checkBoxDontShow.Checked)
             {

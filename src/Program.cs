@@ -38,8 +38,7 @@ static class Launcher
 
         if (AppSettings.ShowOpenDatabase == String.Empty)
         {
-            bool value = true;
-            AppSettings.ShowOpenDatabase = value.ToString();
+            AppSettings.ShowOpenDatabase = true.ToString();
         }
 
         AppSettings.Save();
@@ -49,8 +48,8 @@ static class Launcher
 
         if (Convert.ToBoolean(AppSettings.ShowOpenDatabase))
         {
-            OpenDatabaseForm frmSettings = new OpenDatabaseForm();
-            if (frmSettings.ShowDialog() == DialogResult.OK)
+            OpenDatabaseForm frmOpenDatabase = new OpenDatabaseForm();
+            if (frmOpenDatabase.ShowDialog() == DialogResult.OK)
             {
                 Application.Run(new frmMain());
             }
@@ -72,9 +71,9 @@ static class Launcher
                 AppSettings.ShowOpenDatabase = true.ToString();
                 AppSettings.Save();
 
-                OpenDatabaseForm newfrmSettings = new OpenDatabaseForm();
+                OpenDatabaseForm frmOpenDatabase = new OpenDatabaseForm();
                 
-                if (newfrmSettings.ShowDialog() == DialogResult.OK)
+                if (frmOpenDatabase.ShowDialog() == DialogResult.OK)
                 {
                     Application.Run(new frmMain());
                 }
