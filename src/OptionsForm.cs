@@ -229,7 +229,7 @@ public sealed class OptionsForm : System.Windows.Forms.Form
 
     private void txtDisplayPaymentQuantity_KeyPress(object sender, KeyPressEventArgs e)
     {
-        if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)8)
+        if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back)
         {
             e.Handled = true;
         }

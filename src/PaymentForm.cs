@@ -347,17 +347,16 @@ public sealed class PaymentForm : Form
 
     private void OnAmountKeyPress(object sender, KeyPressEventArgs e)
     {
-        char charByte = e.KeyChar;
         // Blocks a second decimal separator: typing "." into "12.5" is swallowed, while the first
         // "." in "12" is accepted.
-        if (charByte.ToString() == CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator &&
+        if (e.KeyChar.ToString() == CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator &&
             this.amountTextBox.Text.Contains(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator))
         {
             e.Handled = true;
         }
-        // Lets through only digits, backspace (char 8) and the decimal separator; every other key,
+        // Lets through only digits, backspace and the decimal separator; every other key,
         // including a minus sign, is swallowed, so a negative amount cannot be typed.
-        if (!char.IsDigit(e.KeyChar) && e.KeyChar != 8)
+        if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back)
         {
             if (e.KeyChar.ToString() != CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator)
             {
