@@ -227,7 +227,7 @@ internal sealed class DatabaseHelper
     /// <returns>Строка подключения</returns>
     public static string BuildConnectionString(string source, string password)
     {
-        return Language.DataSource + source + Language.Password + password + Language.DataCompression;
+        return Language.DataSource + source + Language.Password + password + Language.ConnectionOptions;
     }
 
     /// <summary>
@@ -238,7 +238,7 @@ internal sealed class DatabaseHelper
     /// <returns>Строка подключения</returns>
     public static string BuildLegacyConnectionString(string source, string password)
     {
-        return Language.DataSource + source + ResourceStrings.LookupString(1350536756) + password + Language.DataCompression;
+        return Language.DataSource + source + ResourceStrings.LookupString(1350536756) + password + Language.ConnectionOptions;
     }
 
     public static bool CheckDatabaseLocked(string source)
@@ -391,7 +391,7 @@ internal sealed class DatabaseHelper
 
                                 foreach (Currency curr in currency)
                                 {
-                                    sqlCommandBackup.CommandText = Language.SQLInsertIntoCurrency;
+                                    sqlCommandBackup.CommandText = Language.SQLUpdateCurrencyIsUse;
                                     sqlCommandBackup.Parameters.Clear();
                                     sqlCommandBackup.Parameters.Add(new SQLiteParameter(Language.DBfieldID, curr.ID));
                                     sqlCommandBackup.Parameters.Add(new SQLiteParameter(Language.DBfieldIsUse, curr.IsUse));

@@ -22,14 +22,14 @@ internal static class Language
     public const string DataSource = "Data Source=";
     public const string Password = ";Password=";
     /// <summary>Хвост каждой строки подключения: журнал открывает файл сразу (проверка пароля), GUID хранятся текстом.</summary>
-    public const string DataCompression = ";Journal Mode=Delete;BinaryGUID=False;";
+    public const string ConnectionOptions = ";Journal Mode=Delete;BinaryGUID=False;";
     /// <summary>Префикс ключа шифрования: пустой пароль — без ключа.</summary>
     public const string SQLitePassword = "";
 
     /// <summary>1 — текущий формат файла, 0 — предыдущий.</summary>
     public const string SQLiteMasterTable = "SELECT COUNT(*) FROM sqlite_master WHERE type = 'index' AND name = 'IX_Payments_Category'";
     public const string SQLiteVacuumDB = "VACUUM";
-    public const string SQLInsertIntoCurrency = "UPDATE [Currencies] SET [IsUse] = @IsUse WHERE [ID] = @ID";
+    public const string SQLUpdateCurrencyIsUse = "UPDATE [Currencies] SET [IsUse] = @IsUse WHERE [ID] = @ID";
     public const string SQLInsertIntoAccounts = "INSERT INTO [Accounts] ([ID], [Currency_ID], [Name], [Description]) VALUES (@ID, @Currency_ID, @Name, @Description)";
     public const string SQLInsertIntoCategories = "INSERT INTO [Categories] ([ID], [ParentID], [Name], [Description], [Income]) VALUES (@ID, @ParentID, @Name, @Description, @Income)";
     public const string SQLInsertIntoPayments = "INSERT INTO [Payments] ([ID], [Account_ID], [Category_ID], [Date], [Amount], [Description]) VALUES (@ID, @Account_ID, @Category_ID, @Date, @Amount, @Description)";

@@ -71,7 +71,7 @@ namespace Renvodex.PDA.Objects
         {
             using (SQLiteConnection connection = new SQLiteConnection(AppEnvironment.GetConnectionString()))
             {
-                SQLiteCommand command = new SQLiteCommand(Language.SQLInsertIntoCurrency, connection);
+                SQLiteCommand command = new SQLiteCommand(Language.SQLUpdateCurrencyIsUse, connection);
 
                 command.Parameters.Add(new SQLiteParameter(Language.DBfieldID, id));
                 command.Parameters.Add(new SQLiteParameter(Language.DBfieldIsUse, isUse));
