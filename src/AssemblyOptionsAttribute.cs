@@ -4,27 +4,27 @@ using System;
 [System.Runtime.InteropServices.ComVisibleAttribute(true)]
 sealed class AssemblyOptionsAttribute : Attribute
 {
-    private bool _value;
-    private bool _checkForNull;
+    private bool _active;
+    private bool _default;
 
     public AssemblyOptionsAttribute(bool val)
     {
-        _value = val;
-        _checkForNull = true;
+        _active = val;
+        _default = true;
     }
 
     public bool GetActive()
     {
-        return _value;
+        return _active;
     }
 
     public bool GetDefault()
     {
-        return _checkForNull;
+        return _default;
     }
 
     public void SetDefault(bool value)
     {
-        _checkForNull = value;
+        _default = value;
     }
 }

@@ -4,57 +4,57 @@ using System;
 [System.Runtime.InteropServices.ComVisibleAttribute(true)]
 sealed class MemberOptionsAttribute : Attribute
 {
-    private bool _sessionable;
-    private bool _uniqueSession;
-    private string _name;
-    private bool _resolveSession;
+    private bool _enabled;
+    private bool _visible;
+    private string _label;
+    private bool _required;
 
     public MemberOptionsAttribute()
     {
-        _sessionable = true;
-        _uniqueSession = true;
-        _name = "It219)nvY";
-        _resolveSession = true;
+        _enabled = true;
+        _visible = true;
+        _label = "It219)nvY";
+        _required = true;
     }
 
     public bool GetEnabled()
     {
-        return _sessionable;
+        return _enabled;
     }
 
-    public void SetEnabled(bool required)
+    public void SetEnabled(bool enabled)
     {
-        _sessionable = required;
+        _enabled = enabled;
     }
 
     public bool GetVisible()
     {
-        return _uniqueSession;
+        return _visible;
     }
 
     public void SetVisible(bool val)
     {
-        _uniqueSession = val;
+        _visible = val;
     }
 
     public string GetLabel()
     {
-        return _name;
+        return _label;
     }
 
     public void SetLabel(string name)
     {
-        _name = name;
+        _label = name;
     }
 
     public bool GetRequired()
     {
-        return _resolveSession;
+        return _required;
     }
 
     public void SetRequired(bool val)
     {
-        _resolveSession = val;
+        _required = val;
     }
 
 }
