@@ -300,7 +300,7 @@ internal sealed class DatabaseHelper
     {
         string dbFile = AppEnvironment.appDirectory + filename + Language.DBExtention;
         FileStream fs = System.IO.File.OpenWrite(dbFile);
-        fs.Write(Resources2.SQLiteDBHeader, 0, Resources2.SQLiteDBHeader.Length);
+        fs.Write(Resources2.SQLiteDBTemplate, 0, Resources2.SQLiteDBTemplate.Length);
         fs.Close();
         string connectionString = BuildConnectionString(dbFile, string.Empty);
         using (SQLiteConnection sqliteConn = new SQLiteConnection(connectionString))

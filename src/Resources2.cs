@@ -29,9 +29,9 @@ internal sealed class Resources2 {
     /// <summary>
     ///   The template database (Resources/Template.sql, built into obj/Template.sdb).
     /// </summary>
-    internal static byte[] SQLiteDBHeader {
+    internal static byte[] SQLiteDBTemplate {
         get {
-            return ((byte[])(ResourceManager.GetObject("SQLiteDBHeader", resourceCulture)));
+            return ((byte[])(ResourceManager.GetObject("SQLiteDBTemplate", resourceCulture)));
         }
     }
 }

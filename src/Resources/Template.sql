@@ -1,4 +1,4 @@
--- The template of every new database file (Resources2.SQLiteDBHeader, built by the project file).
+-- The template of every new database file (Resources2.SQLiteDBTemplate, built by the project file).
 -- IDs are GUID text: the connection string sets BinaryGUID=False.
 CREATE TABLE Currencies (ID GUID PRIMARY KEY, CurrencyName TEXT NOT NULL, CharCode TEXT NOT NULL, IsUse BOOLEAN NOT NULL DEFAULT 0);
 CREATE TABLE Accounts (ID GUID PRIMARY KEY, Currency_ID GUID NOT NULL, Name TEXT NOT NULL, Description TEXT NOT NULL DEFAULT '');
