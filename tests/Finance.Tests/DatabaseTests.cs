@@ -7,7 +7,7 @@ using Xunit;
 
 public class DatabaseTests
 {
-    // J1: a start without a settings file writes one with the defaults and reads it.
+    // A start without a settings file writes one with the defaults and reads it.
     [Fact]
     public void StartWithoutSettingsWritesDefaults()
     {
@@ -19,7 +19,7 @@ public class DatabaseTests
         Assert.False(Convert.ToBoolean(AppSettings.DisplaySubcategoryPayments));
     }
 
-    // J2: the create window makes <name>.sdb from the template, with the password typed twice.
+    // The create window makes <name>.sdb from the template, with the password typed twice.
     [Fact]
     public void CreateWindowMakesEncryptedDatabaseFromTemplate()
     {
@@ -56,7 +56,7 @@ public class DatabaseTests
         }
     }
 
-    // J3: the open window asks for a password only for a file that has one and opens it with the right one.
+    // The open window asks for a password only for a file that has one and opens it with the right one.
     [Fact]
     public void OpenWindowOpensFileWithItsPassword()
     {
@@ -91,7 +91,7 @@ public class DatabaseTests
         File.Delete(text);
     }
 
-    // J3: "don't show this window" remembers the file; the next start opens it directly.
+    // "Don't show this window" remembers the file; the next start opens it directly.
     [Fact]
     public void DontShowRemembersFileForNextStart()
     {
@@ -113,7 +113,7 @@ public class DatabaseTests
         AppSettings.Save();
     }
 
-    // J5: a deleted file leaves the open window's list.
+    // A deleted file leaves the open window's list.
     [Fact]
     public void DeletedFileLeavesTheList()
     {
@@ -126,7 +126,7 @@ public class DatabaseTests
         }
     }
 
-    // J4: a previous-format file is rebuilt from the template with all its rows and its password.
+    // A previous-format file is rebuilt from the template with all its rows and its password.
     [Fact]
     public void UpgradeCopiesEveryRowIntoCurrentFormat()
     {
@@ -158,7 +158,7 @@ public class DatabaseTests
         Assert.Equal(size, new FileInfo(path).Length);
     }
 
-    // J15: properties, a new password that the next open needs, compress.
+    // Properties, a new password that the next open needs, compress.
     [Fact]
     public void PropertiesWindowChangesPasswordAndCompresses()
     {

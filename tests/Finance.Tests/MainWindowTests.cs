@@ -6,7 +6,7 @@ using Xunit;
 
 public class MainWindowTests
 {
-    // J6: the roots under Language.Incomes / Expenses, subcategories by ParentID.
+    // The roots under Language.Incomes / Expenses, subcategories by ParentID.
     [Fact]
     public void TreeShowsRootsAndNestedCategories()
     {
@@ -22,7 +22,7 @@ public class MainWindowTests
         }
     }
 
-    // J6: payments of the chosen category, newest first, with subcategories when the option is on, at most the count.
+    // Payments of the chosen category, newest first, with subcategories when the option is on, at most the count.
     [Fact]
     public void PaymentsFollowSubcategoryOptionAndCount()
     {
@@ -63,7 +63,7 @@ public class MainWindowTests
         }
     }
 
-    // J7: a payment added in the preselected category, then edited; an amount that is no number is refused.
+    // A payment added in the preselected category, then edited; an amount that is no number is refused.
     [Fact]
     public void PaymentFormAddsAndEditsPayment()
     {
@@ -97,7 +97,7 @@ public class MainWindowTests
         Assert.Single(Payment.GetPayments(food, 10));
     }
 
-    // J8: a deleted payment leaves the main window's list.
+    // A deleted payment leaves the main window's list.
     [Fact]
     public void DeletedPaymentLeavesTheList()
     {
@@ -114,7 +114,7 @@ public class MainWindowTests
         }
     }
 
-    // J9: a category added under the chosen parent, then renamed.
+    // A category added under the chosen parent, then renamed.
     [Fact]
     public void CategoryFormAddsAndEditsCategory()
     {
@@ -164,7 +164,7 @@ public class MainWindowTests
         Assert.Contains("UNIQUE", AppEnvironment.GetLastError());
     }
 
-    // J10: accounts added, edited and deleted through the accounts window.
+    // Accounts added, edited and deleted through the accounts window.
     [Fact]
     public void AccountFormAddsEditsAndDeletesAccounts()
     {
@@ -190,7 +190,7 @@ public class MainWindowTests
         }
     }
 
-    // J11: the ticks are saved, and the accounts window offers exactly the ticked currencies.
+    // The ticks are saved, and the accounts window offers exactly the ticked currencies.
     [Fact]
     public void TickedCurrenciesAreTheOnesAccountsOffer()
     {
@@ -220,7 +220,7 @@ public class MainWindowTests
         }
     }
 
-    // J12: income, expense and balance of the account in the period, its last day included.
+    // Income, expense and balance of the account in the period, its last day included.
     [Fact]
     public void ReportSumsThePeriodOfTheAccount()
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 public class OptionsTests
 {
-    // J13: the options are written to StartParams.xml and read at the next start.
+    // The options are written to StartParams.xml and read at the next start.
     [Fact]
     public void OptionsAreSavedAndReadAtNextStart()
     {
@@ -55,7 +55,7 @@ public class OptionsTests
         }
     }
 
-    // J14: the en-US file gives every text; ru-RU and a missing file keep the built-in ones.
+    // The en-US file gives every text; ru-RU and a missing file keep the built-in ones.
     [Fact]
     public void EnglishFileReplacesEveryText()
     {
