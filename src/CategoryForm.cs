@@ -7,7 +7,7 @@ using Renvodex.PDA.Objects;
 public sealed class CategoryForm : System.Windows.Forms.Form
 {
     public Guid categoryId;
-    public Guid accountId;
+    public Guid parentId;
     public bool isNew;
 
     /// <summary>
@@ -207,7 +207,7 @@ public sealed class CategoryForm : System.Windows.Forms.Form
         {
             if (!(textBoxName.Text.Trim().Length == 0))
             {
-                if (!Category.Add(categoryId, accountId, textBoxName.Text.Trim(), textBoxDescription.Text.Trim(),
+                if (!Category.Add(categoryId, parentId, textBoxName.Text.Trim(), textBoxDescription.Text.Trim(),
                                  rbtnIncome.Checked))
                 {
                     MessageBox.Show(Language.ErrorDuringCreate + " " + AppEnvironment.GetLastError(),

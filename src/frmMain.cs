@@ -171,7 +171,7 @@ public sealed partial class frmMain : Form
         CategoryForm form = new CategoryForm();
         form.isNew = true;
         form.categoryId = Guid.NewGuid();
-        form.accountId = SelectedCategory().ID;
+        form.parentId = SelectedCategory().ID;
         if (form.ShowDialog() == DialogResult.OK)
             FillTree();
     }

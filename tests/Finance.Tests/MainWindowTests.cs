@@ -124,7 +124,7 @@ public class MainWindowTests
         {
             form.isNew = true;
             form.categoryId = id;
-            form.accountId = TestDb.Root(false).ID;
+            form.parentId = TestDb.Root(false).ID;
             TestDb.Get<TextBox>(form, "textBoxName").Text = "Car";
             TestDb.Get<RadioButton>(form, "rbtnExpense").Checked = true;
             TestDb.Click(form, "menuItemSave_Click");
